@@ -13,7 +13,7 @@ namespace UnityEngine
         {
             public MonoBehaviour script;
             public string method;
-            public float due;
+            public double due;
         }
 
         /// <summary>
@@ -31,6 +31,11 @@ namespace UnityEngine
         internal static readonly List<Object> toDestroy = new List<Object>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static int sceneToLoad = -1;
+        /// <summary>
+        /// Scaled time, summed in double. An invoke fires once it is due to within 10 µs, the rounding
+        /// of its delay, a float.
+        /// </summary>
+        internal static double clock;
 
         /// <summary>
         /// Destroys every object not kept across loads, builds the scene and wakes its active scripts.
@@ -55,9 +60,11 @@ namespace UnityEngine
         public static bool Frame(float seconds)
         {
             Time.deltaTime = seconds * Time.timeScale;
-            Time.time += Time.deltaTime;
-            foreach (MonoBehaviour script in Scripts())
-                if (Runs(script) && !script.started)
+            clock += Time.deltaTime;
+            Time.time = (float)clock;
+            // A Start may activate another script, which is then started in the same frame.
+            for (List<MonoBehaviour> due; (due = Scripts().FindAll(s => Runs(s) && !s.started)).Count > 0;)
+                foreach (MonoBehaviour script in due)
                 {
                     Wake(script);
                     script.started = true;
@@ -67,7 +74,7 @@ namespace UnityEngine
                 if (Runs(script) && script.started)
                     Send(script, "Update");
             foreach (Invocation call in invokes.ToList())
-                if (!call.script || call.due <= Time.time)
+                if (!call.script || call.due <= clock + 1e-5)
                 {
                     invokes.Remove(call);
                     if (call.script)

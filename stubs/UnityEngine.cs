@@ -140,7 +140,7 @@ namespace UnityEngine
         /// </summary>
         public void Invoke(string methodName, float time)
         {
-            PlayerLoop.invokes.Add(new PlayerLoop.Invocation { script = this, method = methodName, due = Time.time + time });
+            PlayerLoop.invokes.Add(new PlayerLoop.Invocation { script = this, method = methodName, due = PlayerLoop.clock + time });
         }
 
         public static void print(object message)
