@@ -142,6 +142,7 @@ public static class Program
             AudioSource audio = gameObject.GetComponent<AudioSource>();
             Animator animator = gameObject.GetComponent<Animator>();
             Rigidbody body = gameObject.GetComponent<Rigidbody>();
+            Vector3 position = gameObject.transform.position;
             if (text)
                 line += " text \"" + text.text + "\"";
             if (slider)
@@ -156,6 +157,8 @@ public static class Program
                 line += " state " + animator.state;
             if (body)
                 line += " kinematic " + body.isKinematic;
+            if (position.x != 0 || position.y != 0 || position.z != 0)
+                line += " at " + position.x + "," + position.y + "," + position.z;
             Console.WriteLine(line);
         }
     }

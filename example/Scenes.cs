@@ -101,6 +101,7 @@ public static class Scenes
         showroom.shopSound = Make<AudioSource>("shopSound");
         showroom.shopSound.clip = new AudioClip { name = "shopMusic" };
         showroom.levelName = "levelSelection";
+        showroom.speed = 10;
     }
 
     /// <summary>

@@ -6,9 +6,6 @@ public class SplashManager : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // Every pass through this scene clears all PlayerPrefs, including cash and level unlocks.
-        PlayerPrefs.DeleteAll();
-        print("PlyerPrefs Deleted");
         // Invoke counts scaled time, so the 4 second delay assumes timeScale is not 0.
         Invoke("startGame", 4);
     }

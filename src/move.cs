@@ -305,10 +305,9 @@ public class move : MonoBehaviour {
 
             float fractionOfJourney = distCovered / journeyLength;
 
-            // MoveTowards treats its third argument as a distance, not a fraction. With speed 1, 2
-            // s elapsed and a journey of 10, the value is 0.2, so the object sits 0.2 units from
-            // points[i], never past points[i + 1].
-            transform.position = Vector3.MoveTowards(points[i].position, points[i + 1].position, fractionOfJourney);
+            // Lerp takes the fraction of the journey, so the object moves speed units a second
+            // and stops at points[i + 1].
+            transform.position = Vector3.Lerp(points[i].position, points[i + 1].position, fractionOfJourney);
             index = v;
         }
 
@@ -322,7 +321,7 @@ public class move : MonoBehaviour {
 
             float fractionOfJourney = distCovered / journeyLength;
 
-            transform.position = Vector3.MoveTowards(points[i + 1].position, points[i].position, fractionOfJourney);
+            transform.position = Vector3.Lerp(points[i + 1].position, points[i].position, fractionOfJourney);
             index = g;
         }
 
@@ -474,7 +473,8 @@ public class move : MonoBehaviour {
             }
         }
 
-        if (c == true)
+        // Past the last vehicle (v == 5) neither flag is set, and the vehicle shown is the last one.
+        if (c == true || v == 5)
         {
             if (Kaizen.PLAYER_CASH < mvehiclelockmanager.currentCarPrice)
             {

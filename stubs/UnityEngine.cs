@@ -191,16 +191,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Moves current towards target by at most maxDistanceDelta, never past it.
+        /// The point the fraction t of the way from a to b, with t held in 0 to 1.
         /// </summary>
-        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
-            float distance = Distance(current, target);
-            if (distance <= maxDistanceDelta || distance == 0)
-                return target;
-            float part = maxDistanceDelta / distance;
-            return new Vector3(current.x + (target.x - current.x) * part, current.y + (target.y - current.y) * part,
-                current.z + (target.z - current.z) * part);
+            t = Math.Clamp(t, 0, 1);
+            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
     }
 

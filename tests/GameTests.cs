@@ -58,12 +58,12 @@ public class GameTests
     }
 
     [Fact]
-    public void SplashClearsSavedPrefsAndOpensTheMenuAfterFourSeconds()
+    public void SplashKeepsSavedPrefsAndOpensTheMenuAfterFourSeconds()
     {
         Open(0);
         PlayerPrefs.SetInt("levelTwo", 1);
         Program.Start(0);
-        Assert.Equal(0, PlayerPrefs.GetInt("levelTwo"));
+        Assert.Equal(1, PlayerPrefs.GetInt("levelTwo"));
         Run("wait 3.9");
         Assert.Equal(0, Application.loadedLevel);
         Run("wait 0.1");
@@ -104,6 +104,7 @@ public class GameTests
         Assert.Null(Find("buy"));
         Assert.Null(Find("priceHolder"));
         Run("tap move moveForward", "wait 1");
+        Assert.Equal(10, Find("showroom").transform.position.x, 3);
         Assert.Equal("1000", Shown("price"));
         Assert.NotNull(Find("buy"));
         Assert.Null(Find("play"));
@@ -137,6 +138,14 @@ public class GameTests
         Run("wait 1", "tap move moveForward", "tap move buyVehicle");
         Assert.Equal(0, Kaizen.PLAYER_CASH);
         Assert.Equal(1, PlayerPrefs.GetInt("bus3"));
+
+        // One step past the last vehicle still shows it with Buy.
+        Kaizen.PLAYER_CASH = 4000;
+        Run("wait 1", "tap move moveForward", "tap move moveForward", "tap move moveForward", "tap move moveForward", "tap move moveForward");
+        Assert.NotNull(Find("buy"));
+        Run("tap move buyVehicle");
+        Assert.Equal(0, Kaizen.PLAYER_CASH);
+        Assert.Equal(1, PlayerPrefs.GetInt("bus5"));
     }
 
     [Fact]
