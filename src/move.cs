@@ -4,9 +4,9 @@ public class move : MonoBehaviour {
     public Transform[] points;
     private float startTime;
     public float journeyLength;
-    private bool a;
-    private bool b;
-    private bool c;
+    private bool movingForward;
+    private bool firstSlideDone;
+    private bool movingBackward;
     public int i;
     public int v;
     public GameObject leftkey;
@@ -294,11 +294,12 @@ public class move : MonoBehaviour {
         }
 
 
-        if (a == true)
+        if (movingForward == true)
 
         {
 
-            // points[i + 1] must exist, so the array needs at least i + 2 entries while a is set.
+            // points[i + 1] must exist, so the array needs at least i + 2 entries while movingForward
+            // is set.
             journeyLength = Vector3.Distance(points[i].position, points[i + 1].position);
 
             float distCovered = (Time.time - startTime) * speed;
@@ -312,7 +313,7 @@ public class move : MonoBehaviour {
         }
 
 
-        if (c == true)
+        if (movingBackward == true)
 
         {
             journeyLength = Vector3.Distance(points[i + 1].position, points[i].position);
@@ -342,10 +343,10 @@ public class move : MonoBehaviour {
 
         if (v <= 4)
         {
-            a = true;
-            // b only becomes true after the first one-second Invoke has fired, so the first press
-            // slides from the current i without restarting the timer.
-            if (b == true)
+            movingForward = true;
+            // firstSlideDone only becomes true after the first one-second Invoke has fired, so the
+            // first press slides from the current i without restarting the timer.
+            if (firstSlideDone == true)
             {
 
                 startTime = Time.time;
@@ -364,7 +365,7 @@ public class move : MonoBehaviour {
             g = 4;
             leftkey.SetActive(true);
             rightkey.SetActive(false);
-            a = false;
+            movingForward = false;
         }
 
     }
@@ -383,8 +384,8 @@ public class move : MonoBehaviour {
 
         if (g >= 0)
         {
-            c = true;
-            if (b == true)
+            movingBackward = true;
+            if (firstSlideDone == true)
             {
                 startTime = Time.time;
                 i = i - 1;
@@ -404,7 +405,7 @@ public class move : MonoBehaviour {
             rightkey.SetActive(true);
             leftkey.SetActive(false);
 
-            c = false;
+            movingBackward = false;
 
         }
 
@@ -428,7 +429,7 @@ public class move : MonoBehaviour {
 
     void trrue()
     {
-        b = true;
+        firstSlideDone = true;
     }
 
     public void playGame()
@@ -446,8 +447,8 @@ public class move : MonoBehaviour {
     public void buyVehicle()
     {
 
-        // Both branches can run on one press if a and c are both set.
-        if (a == true)
+        // Both branches can run on one press if movingForward and movingBackward are both set.
+        if (movingForward == true)
         {
             print("index for buy " + index);
             // The check is strictly less than, so cash equal to the price still buys. For example,
@@ -474,7 +475,7 @@ public class move : MonoBehaviour {
         }
 
         // Past the last vehicle (v == 5) neither flag is set, and the vehicle shown is the last one.
-        if (c == true || v == 5)
+        if (movingBackward == true || v == 5)
         {
             if (Kaizen.PLAYER_CASH < mvehiclelockmanager.currentCarPrice)
             {
