@@ -22,11 +22,11 @@ public class TruckSwitchManager : MonoBehaviour {
 
     #region button methods
 
-      public void switchManager(int levelNumber)
+      public void switchManager(int truckNumber)
     {
         // A value outside 0–4 matches no case. All five trucks then stay in their scene state and
         // none is destroyed.
-        switch (levelNumber)
+        switch (truckNumber)
         {
             case 0:
                 nowInP1();
