@@ -36,8 +36,7 @@ public class SocailManager : MonoBehaviour {
     }
     public void getUserName()
     {
-        string name=string.Empty;
-        PlayerPrefs.SetString("playerName",name);
+        PlayerPrefs.SetString("playerName",string.Empty);
        
 	}
     public void quitGame()

@@ -16,7 +16,6 @@ public class TimeManager : MonoBehaviour
     public float[] levelTime;
     public GameManager mGameManager;
     public Text timeText;
-    string str;
     private float totalTime;
     private void Awake()
     {
@@ -86,8 +85,7 @@ public class TimeManager : MonoBehaviour
     {
         System.TimeSpan span = System.TimeSpan.FromSeconds(time);
         // Gives two digits per field. 90.7 s shows as "00:01:30".
-        str = string.Format("{0:D2}:{1:D2}:{2:D2}", span.Hours, span.Minutes, span.Seconds);
-        return str;
+        return string.Format("{0:D2}:{1:D2}:{2:D2}", span.Hours, span.Minutes, span.Seconds);
     }
     #endregion
 }
