@@ -209,9 +209,7 @@ public class BusController : MonoBehaviour
 
 
         }
-        /// <summary>
-        /// Level 3.
-        /// </summary>
+        // Level 3.
         if (PlayerPositionManager.currentLevel == 2)
         {
             
@@ -280,9 +278,7 @@ public class BusController : MonoBehaviour
         }
 
 
-        /// <summary>
-        /// Level 4.
-        /// </summary>
+        // Level 4.
         if (PlayerPositionManager.currentLevel == 3)
         {
             if (other.tag == "parking")
@@ -340,9 +336,7 @@ public class BusController : MonoBehaviour
 
         }
 
-        /// <summary>
-        /// Level 5.
-        /// </summary>
+        // Level 5.
         if (PlayerPositionManager.currentLevel == 4)
         {
             if (other.tag == "parking")
@@ -400,9 +394,7 @@ public class BusController : MonoBehaviour
 
         }
 
-        /// <summary>
-        /// Level 6
-        /// </summary>
+        // Level 6.
         if (PlayerPositionManager.currentLevel == 5)
         {
             if (other.tag == "parking")
@@ -461,9 +453,7 @@ public class BusController : MonoBehaviour
         }
 
 
-        /// <summary>
-        /// Level 7
-        /// </summary>
+        // Level 7.
         if (PlayerPositionManager.currentLevel == 6)
         {
             if (other.tag == "parking")
